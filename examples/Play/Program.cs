@@ -47,15 +47,14 @@ public static class Program
         string[] hold = rest.Split(' ');
         if (words[0] == "hold" && hold.Length == 2 && float.TryParse(hold[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float holdFor))
         {
-            foreach (string key in hold[0].Split('+'))
+            string[] keys = hold[0].Split('+');
+            string unknown = keys.FirstOrDefault(k => !keyNames.ContainsKey(k));
+            if (unknown != null)
             {
-                if (!keyNames.ContainsKey(key))
-                {
-                    Console.WriteLine("Unknown key: " + key + " (keys: " + string.Join(", ", keyNames.Keys) + ")");
-                    return;
-                }
+                Console.WriteLine("Unknown key: " + unknown + " (keys: " + string.Join(", ", keyNames.Keys) + ")");
+                return;
             }
-            Engine.keys.UnionWith(hold[0].Split('+').Select(k => keyNames[k]));
+            Engine.keys.UnionWith(keys.Select(k => keyNames[k]));
             Run(holdFor);
             Engine.keys.Clear();
         }
