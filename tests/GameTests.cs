@@ -52,6 +52,8 @@ public class GameTests : PlayTest
             Assert.True(laser.transform.position.x > 1.5f);
             Assert.Equal(0, laser.transform.position.y, 3);
         }
+        //A laser fired from the top of the orbit flies straight up and goes past the top edge
+        Object.Instantiate(GameObject.Find("player1").GetComponent<FireLaser>().myPrefab, new Vector3(0, 1.5f, 0), Quaternion.identity);
         Play("wait 2");
         Assert.Equal(0, Count("laser(Clone)"));
     }
@@ -101,6 +103,15 @@ public class GameTests : PlayTest
         Assert.Equal(2, GameObject.Find("earth-like").GetComponent<Lives>().lives);
         Play("wait 0.02");
         Assert.Contains("[Lives] Lives: 2", Shown);
+    }
+
+    [Fact]
+    public void Enemy3PlacedOnTheRightBySetLocationFliesInToTheEarth()
+    {
+        Play("click start");
+        Spawn("enemy3", 3, 0).GetComponent<Enemy3Script>().setLocation(3, 0);
+        WaitUntil(() => Count("enemy3(Clone)") == 0);
+        Assert.Equal(2, GameObject.Find("earth-like").GetComponent<Lives>().lives);
     }
 
     [Fact]

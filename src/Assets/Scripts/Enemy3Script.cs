@@ -23,7 +23,7 @@ public class Enemy3Script : MonoBehaviour
         
         if(xPos > 0)
         {
-            speed = -speed;
+            speed = -Mathf.Abs(speed);
         }
 
         cof = yPos/xPos;
@@ -45,7 +45,7 @@ public class Enemy3Script : MonoBehaviour
 
         if(xPos > 0)
         {
-            speed = -speed;
+            speed = -Mathf.Abs(speed);
         }
 
         cof = yPos/xPos;
