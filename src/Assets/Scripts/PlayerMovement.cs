@@ -33,11 +33,11 @@ public class PlayerMovement : MonoBehaviour
         //Around the point that the thrusters do not work yet.
         if (Input.GetKey(KeyCode.RightArrow))
         {
-            buttonPressed = "right";
+            buttonPressed = RIGHT;
         }
         else if (Input.GetKey(KeyCode.LeftArrow))
         {
-            buttonPressed = "left";
+            buttonPressed = LEFT;
         }
         else
         {
@@ -49,7 +49,7 @@ public class PlayerMovement : MonoBehaviour
             void FixedUpdate()
     {
         //If definitely going right, then thrusters are on, will exaggerate rotation speed in that direction.
-        if (buttonPressed == "right")
+        if (buttonPressed == RIGHT)
         {
             thrusterNoise.UnPause();
             psShape.rotation = new Vector3(0,-90,0);
@@ -64,7 +64,7 @@ public class PlayerMovement : MonoBehaviour
             }
         }
 
-        else if (buttonPressed == "left")
+        else if (buttonPressed == LEFT)
         {
             thrusterNoise.UnPause();
             psEmission.rateOverTime = 25;
