@@ -39,11 +39,6 @@ namespace UnityEngine
         Vector3 shapeRotation;
         float emissionRate;
 
-        public MainModule main
-        {
-            get { return new MainModule(); }
-        }
-
         public ShapeModule shape
         {
             get { return new ShapeModule { system = this }; }
@@ -52,10 +47,6 @@ namespace UnityEngine
         public EmissionModule emission
         {
             get { return new EmissionModule { system = this }; }
-        }
-
-        public struct MainModule
-        {
         }
 
         public struct ShapeModule

@@ -20,7 +20,6 @@ public class PlayerMovement : MonoBehaviour
         thrusterNoise.Play();
         thrusterNoise.Pause();
 
-        var psMain = particleLauncher.main;
         psShape = particleLauncher.shape;
         psEmission = particleLauncher.emission;
 

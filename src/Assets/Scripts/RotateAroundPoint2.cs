@@ -19,7 +19,6 @@ public class RotateAroundPoint2 : MonoBehaviour
         thrusterNoise.Play();
         thrusterNoise.Pause();
 
-        var psMain = particleLauncher.main;
         psShape = particleLauncher.shape;
         psEmission = particleLauncher.emission;
 
