@@ -16,7 +16,7 @@ public class PutInScore : MonoBehaviour
 
     public void delete () 
     {
-        string name = textInput.text.ToString();
+        string name = textInput.text;
         Destroy(button1);
         Destroy(textInput.gameObject);
         Destroy(text);
