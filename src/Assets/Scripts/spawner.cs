@@ -10,7 +10,6 @@ public class spawner : MonoBehaviour
     public GameObject enemy4;
     public Text levels;
     private int time;
-    private int realTime;
     private float elapsedTime;
     private float spawnTimer;
 
@@ -26,8 +25,7 @@ public class spawner : MonoBehaviour
     {
         elapsedTime += Time.deltaTime;
         
-        realTime = Mathf.FloorToInt(elapsedTime);
-        time = realTime;
+        time = Mathf.FloorToInt(elapsedTime);
 
         spawnTimer -= Time.deltaTime;
         if (spawnTimer <= 0)
