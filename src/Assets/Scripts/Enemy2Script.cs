@@ -32,7 +32,7 @@ public class Enemy2Script : MonoBehaviour
             
             if(xPos < 0)
             {
-                time = 4.712f - (time - 1.570796327f);
+                time = 4.712f - (time - Mathf.PI/2);
                 Debug.Log(time);
             }
         }
