@@ -6,18 +6,18 @@ using UnityEngine;
 
 public class ScoreManager : MonoBehaviour
 {
-    private ScoreData sd;
+    private ScoreData scoreData;
     void Awake(){
-        string j = PlayerPrefs.GetString("scores", "{}");
-        sd = JsonUtility.FromJson<ScoreData>(j);
+        string json = PlayerPrefs.GetString("scores", "{}");
+        scoreData = JsonUtility.FromJson<ScoreData>(json);
     }
 
     public IEnumerable<Score> GetHighScores(){
-        return sd.scores.OrderByDescending(x => x.score);
+        return scoreData.scores.OrderByDescending(x => x.score);
     }
 
     public void AddScore(Score score){
-        sd.scores.Add(score);
+        scoreData.scores.Add(score);
         Debug.Log("HI");
     }
 
@@ -26,7 +26,7 @@ public class ScoreManager : MonoBehaviour
     }
 
     public void SaveScore(){
-        string j = JsonUtility.ToJson(sd);
-        PlayerPrefs.SetString("scores", j);
+        string json = JsonUtility.ToJson(scoreData);
+        PlayerPrefs.SetString("scores", json);
     }
 }
