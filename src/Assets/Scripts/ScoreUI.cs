@@ -14,7 +14,7 @@ public class ScoreUI : MonoBehaviour
     {
         Score[] scores = scoreManager.GetHighScores().ToArray();
         for (int i = 0; i < scores.Length; i++){
-            RowUI row = Instantiate(this.RowUI, transform).GetComponent<RowUI>();
+            RowUI row = Instantiate(this.RowUI, transform);
             row.rank.text = (i+1).ToString();
             row.name.text = scores[i].name;
             row.score.text = scores[i].score.ToString();
